@@ -1,0 +1,9 @@
+namespace GridWithMultipleCharts
+{
+    using System.Data.Objects;
+    using System.Data.EntityClient;
+
+    public partial class NorthwindEntities : ObjectContext
+    {
+    }
+}
