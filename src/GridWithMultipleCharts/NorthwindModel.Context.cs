@@ -1,9 +1,13 @@
 namespace GridWithMultipleCharts
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
 
     public partial class NorthwindEntities : ObjectContext
     {
+        public NorthwindEntities()
+            : base("name=NorthwindEntities", "NorthwindEntities")
+        {
+        }
     }
 }

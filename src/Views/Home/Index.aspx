@@ -29,13 +29,10 @@
     <link href="<%= Url.Content("~/Content/kendo.default.css") %>"
         rel="stylesheet" type="text/css" />
 
-    <script src="<%= Url.Content("~/Scripts/jquery-2.0.3.min.js") %>"
+    <script src="<%= Url.Content("~/Scripts/jquery-2.1.4.min.js") %>"
         type="text/javascript"></script>
 
-    <script src="<%= Url.Content("~/Scripts/kendo.web.min.js") %>"
-        type="text/javascript"></script>
-
-    <script src="<%= Url.Content("~/Scripts/kendo.dataviz.min.js") %>"
+    <script src="<%= Url.Content("~/Scripts/kendo.all.min.js") %>"
         type="text/javascript"></script>
 
     <script>        

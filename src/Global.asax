@@ -1,0 +1,1 @@
+<%@ Application Codebehind="GridWithMultipleCharts/Global.asax.cs" Inherits="GridWithMultipleCharts.MvcApplication" Language="C#" %>
