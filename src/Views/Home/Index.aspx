@@ -85,7 +85,7 @@
                 dataSource: ds,
                 series: [{
                     type: "bar",
-                    field: "Revenue.sum",
+                    field: "Revenue",
                     categoryField: "MonthName",
                     name: "Month totals"
                 }],
