@@ -9,7 +9,8 @@ PORT=$PORT ./start.sh > "$log" 2>&1 &
 server=$!
 trap 'kill $server; wait $server; rm -f "$log"' EXIT
 base=http://127.0.0.1:$PORT
-for i in $(seq 180); do curl -sf "$base/Home/About" > /dev/null && break; sleep 1; done || tail -20 "$log"
+for i in $(seq 180); do curl -sf "$base/Home/About" > /dev/null && break; sleep 1; done
+curl -sf "$base/Home/About" > /dev/null || tail -20 "$log"
 
 passed=0 failed=0
 check() { # name, got, expected
