@@ -1,7 +1,7 @@
 /* Stand-in for SQLite.Interop.dll, the native half of System.Data.SQLite 1.0.111, whose package ships
    no build for this machine. It defines only the helpers that this program's queries call, each a thin
    call of Debian's libsqlite3; the plain sqlite3_* imports resolve through libsqlite3 itself.
-   Built by the project file: gcc -shared -fPIC SQLite.Interop.c -lsqlite3 -o bin/SQLite.Interop.dll */
+   start.sh builds it: gcc -shared -fPIC SQLite.Interop.c -lsqlite3 -o src/bin/SQLite.Interop.dll */
 #include <sqlite3.h>
 #include <string.h>
 
