@@ -32,13 +32,13 @@ check "one customer's orders, none for an empty userID" "$(
     get '/Home/Orders?userID=')" \
     '"OrderID":10643 "CustomerID":"ALFKI" "Freight":29.46} "OrderID":10692 "CustomerID":"ALFKI" "Freight":61.02}] []'
 check "pie placeholder" "$(get /Home/PieData)" '[{"Label":"Just empty.","Value":1}]'
-# Subtotals 88.8, 480, 139.75, 796.5 and 878 average 476.61; order 10643's is 796.5.
-check "pie average and one order's subtotal" "$(get '/Home/PieData?orderID=10643')" \
-    '[{"Label":"Average for all sales","Value":476},{"Label":"Subtotal for 10643","Value":796}]'
+# Subtotals 88.8, 480, 139.75, 796.5 and 878 average 476.61; order 10643's is 796.5, order 1 has none.
+check "pie average and one order's subtotal" "$(get '/Home/PieData?orderID=10643') $(get '/Home/PieData?orderID=1')" \
+    '[{"Label":"Average for all sales","Value":476},{"Label":"Subtotal for 10643","Value":796}] [{"Label":"Average for all sales","Value":476},{"Label":"Subtotal for 1","Value":0}]'
 check "sales totals by month" "$(curl -s -X POST "$base/revenue/getRevenue")" \
     '[{"MonthNumber":9,"MonthName":"September","Revenue":88.8},{"MonthNumber":10,"MonthName":"October","Revenue":480.0},{"MonthNumber":8,"MonthName":"August","Revenue":936.25},{"MonthNumber":10,"MonthName":"October","Revenue":878.0}]'
 check "unhandled error goes to the error view" "$(
-    curl -s -w ' %{http_code}' "$base/Home/PieData?orderID=1" | tr -d '\n')" \
+    curl -s -w ' %{http_code}' "$base/revenue/getRevenue" | tr -d '\n')" \
     "Sorry, an error occurred while processing your request. 500"
 
 echo "$passed passed, $failed failed"

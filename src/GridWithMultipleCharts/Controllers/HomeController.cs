@@ -55,7 +55,7 @@ namespace GridWithMultipleCharts.Controllers
             // This truncates the same way as the average, so both slices compare whole amounts.
             int subtotal = (int)nw.Order_Subtotals
                 .Where(sub => sub.OrderID == orderID)
-                .FirstOrDefault().Subtotal.Value;
+                .Select(sub => sub.Subtotal).FirstOrDefault().GetValueOrDefault();
             List<MyData> result = new List<MyData>();
             result.Add(new MyData()
             {
@@ -74,6 +74,12 @@ namespace GridWithMultipleCharts.Controllers
         public ActionResult About()
         {
             return View();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            nw.Dispose();
+            base.Dispose(disposing);
         }
 
         private class MyData

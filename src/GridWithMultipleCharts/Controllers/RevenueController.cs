@@ -27,5 +27,11 @@ namespace GridWithMultipleCharts.Controllers
                 m.Revenue
             }));
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            nw.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }
