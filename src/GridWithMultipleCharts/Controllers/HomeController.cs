@@ -7,7 +7,7 @@ namespace GridWithMultipleCharts.Controllers
     public class HomeController : Controller
     {
         private NorthwindEntities nw = new NorthwindEntities();
-        private int? total = null;
+        private int? average = null;
 
         public ActionResult Index()
         {
@@ -45,11 +45,11 @@ namespace GridWithMultipleCharts.Controllers
 
                 return Json(data, JsonRequestBehavior.AllowGet);
             }
-            if (!total.HasValue)
+            if (!average.HasValue)
             {
                 // The average is computed at most once per controller instance and is then reused.
                 // The cast drops the fraction, so an average of 123.9 becomes 123.
-                total = (int) nw.Order_Subtotals
+                average = (int) nw.Order_Subtotals
                     .Average(num => num.Subtotal).Value;
             }
             // This truncates the same way as the average, so both slices compare whole amounts.
@@ -60,7 +60,7 @@ namespace GridWithMultipleCharts.Controllers
             result.Add(new MyData()
             {
                 Label = "Average for all sales",
-                Value = total.Value
+                Value = average.Value
             });
             result.Add(new MyData()
             {
