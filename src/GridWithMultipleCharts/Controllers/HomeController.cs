@@ -50,7 +50,7 @@ namespace GridWithMultipleCharts.Controllers
                 // The average is computed at most once per controller instance and is then reused.
                 // The cast drops the fraction, so an average of 123.9 becomes 123.
                 average = (int) nw.Order_Subtotals
-                    .Average(num => num.Subtotal).Value;
+                    .Average(sub => sub.Subtotal).Value;
             }
             // This truncates the same way as the average, so both slices compare whole amounts.
             int subtotal = (int)nw.Order_Subtotals
